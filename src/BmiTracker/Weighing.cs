@@ -1,0 +1,40 @@
+using System;
+
+namespace BmiTracker
+{
+    public class Weighing
+    {
+        private decimal _weightKilograms;
+        private decimal _weightPounds;
+
+        public decimal WeightKilograms
+        {
+            get { return _weightKilograms; }
+            set
+            {
+                _weightKilograms = value;
+                _weightPounds = UnitConvert.ToPoundsFromKilograms(value);
+            }
+        }
+
+        public decimal WeightPounds
+        {
+            get { return _weightPounds; }
+            set
+            {
+                _weightPounds = value;
+                _weightKilograms = UnitConvert.ToKilogramsFromPounds(value);
+            }
+        }
+
+        public DateTime WeighDate { get; set; }
+
+        public Weighing() { }
+
+        public Weighing(DateTime weighDate, decimal weightKilograms)
+        {
+            WeighDate = weighDate;
+            WeightKilograms = weightKilograms;
+        }
+    }
+}
