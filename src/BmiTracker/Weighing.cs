@@ -1,12 +1,15 @@
 using System;
+using System.Runtime.Serialization;
 
 namespace BmiTracker
 {
+    [DataContract]
     public class Weighing
     {
         private decimal _weightKilograms;
         private decimal _weightPounds;
 
+        [DataMember]
         public decimal WeightKilograms
         {
             get { return _weightKilograms; }
@@ -27,6 +30,7 @@ namespace BmiTracker
             }
         }
 
+        [DataMember]
         public DateTime WeighDate { get; set; }
 
         public Weighing() { }

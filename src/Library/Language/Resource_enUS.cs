@@ -1,8 +1,3 @@
-using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
-
 namespace BmiTracker.Language
 {
     class Resource_enUS : Resource_enGB
