@@ -437,7 +437,7 @@ namespace BmiTracker
                     decimal remainderPounds = weighing.WeightPounds - ((int)((int)weighing.WeightPounds / 14) * 14);
 
                     // Handle the typo'ish case of 1 stone x pounds needing 'pound' instead of 'pounds'
-                    phrse = (Language.Helper.Phrase)(remainderPounds == 1 ? BmiTracker.Language.Helper.Phrase.UNITS_POUND : BmiTracker.Language.Helper.Phrase.UNITS_POUNDS);
+                    phrse = (Language.Helper.Phrase)(remainderPounds == 1 ? BmiTracker.Language.Helper.Phrase.UNITS_POUND_SHORT : BmiTracker.Language.Helper.Phrase.UNITS_POUNDS_SHORT);
 
                     output =
                         intStones.ToString() +
@@ -448,7 +448,7 @@ namespace BmiTracker
 
                 case AppState.MeasurementSystemType.ImperialPounds:
                     // Handle the case of 1 pound needing 'pound' instead of 'pounds'
-                    phrse = (Language.Helper.Phrase)(weighing.WeightPounds == 1 ? BmiTracker.Language.Helper.Phrase.UNITS_POUND : BmiTracker.Language.Helper.Phrase.UNITS_POUNDS);
+                    phrse = (Language.Helper.Phrase)(weighing.WeightPounds == 1 ? BmiTracker.Language.Helper.Phrase.UNITS_POUND_SHORT : BmiTracker.Language.Helper.Phrase.UNITS_POUNDS_SHORT);
 
                     output = weighing.WeightPounds.ToString("0.00") +
                         " " + _lang.GetText(phrse);
