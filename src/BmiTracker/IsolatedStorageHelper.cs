@@ -30,6 +30,9 @@ namespace BmiTracker
             catch (FileNotFoundException)
             {
             }
+            catch (IsolatedStorageException)
+            {
+            }
 
             return null;
         }
