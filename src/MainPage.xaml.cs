@@ -426,7 +426,7 @@ namespace BmiTracker
         /// <returns>A string formatted according to the user's unit of measurement.</returns>
         private string FormatWeight(Weighing weighing)
         {
-            Language.Helper.Phrase phrse;
+            Language.Helper.Phrase phrase;
             string output;
 
             switch (_appState.MeasurementSystem)
@@ -434,24 +434,24 @@ namespace BmiTracker
                 case AppState.MeasurementSystemType.ImperialStones:
                     // Decompose kilo value into stones and pounds
                     int intStones = (int)weighing.WeightPounds / 14;
-                    decimal remainderPounds = weighing.WeightPounds - ((int)((int)weighing.WeightPounds / 14) * 14);
+                    decimal remainderPounds = weighing.WeightPounds - (((int)weighing.WeightPounds / 14) * 14);
 
                     // Handle the typo'ish case of 1 stone x pounds needing 'pound' instead of 'pounds'
-                    phrse = (Language.Helper.Phrase)(remainderPounds == 1 ? BmiTracker.Language.Helper.Phrase.UNITS_POUND_SHORT : BmiTracker.Language.Helper.Phrase.UNITS_POUNDS_SHORT);
+                    phrase = remainderPounds == 1 ? BmiTracker.Language.Helper.Phrase.UNITS_POUND_SHORT : BmiTracker.Language.Helper.Phrase.UNITS_POUNDS_SHORT;
 
                     output =
                         intStones.ToString() +
                         " " + _lang.GetText(BmiTracker.Language.Helper.Phrase.UNITS_STONES_SHORT) +
                         " " + remainderPounds.ToString("0.#") +
-                        " " + _lang.GetText(phrse);
+                        " " + _lang.GetText(phrase);
                     break;
 
                 case AppState.MeasurementSystemType.ImperialPounds:
                     // Handle the case of 1 pound needing 'pound' instead of 'pounds'
-                    phrse = (Language.Helper.Phrase)(weighing.WeightPounds == 1 ? BmiTracker.Language.Helper.Phrase.UNITS_POUND_SHORT : BmiTracker.Language.Helper.Phrase.UNITS_POUNDS_SHORT);
+                    phrase = weighing.WeightPounds == 1 ? BmiTracker.Language.Helper.Phrase.UNITS_POUND_SHORT : BmiTracker.Language.Helper.Phrase.UNITS_POUNDS_SHORT;
 
                     output = weighing.WeightPounds.ToString("0.00") +
-                        " " + _lang.GetText(phrse);
+                        " " + _lang.GetText(phrase);
                     break;
 
                 case AppState.MeasurementSystemType.Metric:
