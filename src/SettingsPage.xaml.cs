@@ -118,7 +118,7 @@ namespace BmiTracker
                     try { txtHeightMain.Text = ((int)_appState.User.HeightInches / 12).ToString(); }
                     catch { txtHeightMain.Text = ""; }
 
-                    try { txtHeightSub.Text = (_appState.User.HeightInches - (int)(((int)_appState.User.HeightInches / 12) * 12)).ToString("0.#"); }
+                    try { txtHeightSub.Text = (_appState.User.HeightInches - (((int)_appState.User.HeightInches / 12) * 12)).ToString("0.#"); }
                     catch { txtHeightSub.Text = ""; }
 
                     break;
@@ -160,8 +160,6 @@ namespace BmiTracker
 
         private void txtHeight_LostFocus(object sender, RoutedEventArgs e)
         {
-            TextBox t = (TextBox)sender;
-
             switch (_appState.MeasurementSystem)
             {
                 case AppState.MeasurementSystemType.ImperialStones:
@@ -171,7 +169,7 @@ namespace BmiTracker
 
                     try { txtHeightMain.Text = ((int)_appState.User.HeightInches / 12).ToString(); }
                     catch { }
-                    try { txtHeightSub.Text = (_appState.User.HeightInches - (int)(((int)_appState.User.HeightInches / 12) * 12)).ToString("0.#"); }
+                    try { txtHeightSub.Text = (_appState.User.HeightInches - (((int)_appState.User.HeightInches / 12) * 12)).ToString("0.#"); }
                     catch { }
                     break;
 
