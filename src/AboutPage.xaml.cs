@@ -42,7 +42,6 @@ namespace BmiTracker
             try
             {
                 string[] versionParts;
-                string majorMinorParts;
                 string assemblyInformation;
                 string formattedVersionNumber;
 
@@ -52,8 +51,7 @@ namespace BmiTracker
 
                 // Get major and minor versions
                 versionParts = assemblyInformation.Split('.');
-                majorMinorParts = versionParts[0] + "." + versionParts[1];                
-                formattedVersionNumber = majorMinorParts;
+                formattedVersionNumber = versionParts[0] + "." + versionParts[1];
 
                 VersionInfo.Text = _lang.GetText(Helper.Phrase.VERSION) + ": " + formattedVersionNumber;
             }
